@@ -1,5 +1,7 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,6 +16,7 @@ public abstract class Game
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "player-tests", "PlayerPrefs.txt");
 		PlayerPrefs.DeleteAll();
 		Handheld.vibrations = 0;
+		Application.quitRequested = false;
 		AdMobPlugin.calls.Clear();
 		player = new Player();
 	}
@@ -38,6 +41,38 @@ public abstract class Game
 				return found.gameObject;
 		}
 		return null;
+	}
+
+	protected static string Text(string path)
+	{
+		GameObject found = Find(path);
+		UILabel label = found.GetComponent<UILabel>();
+		return label != null ? label.text : found.GetComponent<TextMesh>().text;
+	}
+
+	protected static string SpriteOf(string path)
+	{
+		GameObject found = Find(path);
+		Sprite sprite = found.GetComponent<SpriteRenderer>() != null ? found.GetComponent<SpriteRenderer>().sprite
+			: found.GetComponent<Image>() != null ? found.GetComponent<Image>().sprite : found.GetComponent<UI2DSprite>().sprite2D;
+		return sprite.name;
+	}
+
+	protected static string[] ChildrenOf(string path)
+	{
+		Transform found = Find(path).transform;
+		return Enumerable.Range(0, found.childCount).Select(i => found.GetChild(i).name).ToArray();
+	}
+
+	/// <summary>The text of the newest "+Nk"/"-Nk" popup.</summary>
+	protected static string LastPopup()
+	{
+		return Engine.sceneRoots.Last(r => r.name == "diem(Clone)").GetComponent<TextMesh>().text;
+	}
+
+	protected static bool Playing(string path)
+	{
+		return Find(path).GetComponent<AudioSource>().isPlaying;
 	}
 
 	protected static bool Shows(string path)
