@@ -17,6 +17,7 @@ public abstract class Game
 		PlayerPrefs.DeleteAll();
 		Handheld.vibrations = 0;
 		Application.quitRequested = false;
+		UIButtonManager.disableButton = false;
 		AdMobPlugin.calls.Clear();
 		player = new Player();
 	}
