@@ -58,7 +58,7 @@ public class Player
 	}
 
 	/// <summary>The active button wired to the handler, if the scene shows one.</summary>
-	public static Tap FindTap(string handler)
+	static Tap FindTap(string handler)
 	{
 		foreach (GameObject root in Engine.sceneRoots)
 		{
@@ -74,9 +74,15 @@ public class Player
 		if (!obj.gameObject.activeInHierarchy)
 			return null;
 		Tap tap = obj.GetComponent<Tap>();
-		for (int i = 0; (tap == null || tap.handler != handler) && i < obj.childCount; i++)
+		if (tap != null && tap.handler == handler)
+			return tap;
+		for (int i = 0; i < obj.childCount; i++)
+		{
 			tap = FindTap(obj.GetChild(i), handler);
-		return tap != null && tap.handler == handler ? tap : null;
+			if (tap != null)
+				return tap;
+		}
+		return null;
 	}
 
 	/// <summary>The scene's active objects, a line each, then what the device and the ads did.</summary>

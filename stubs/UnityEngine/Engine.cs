@@ -24,7 +24,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 
 		public static double time;
-		public static int frameCount;
+		static int frameCount;
 
 		/// <summary>Builds the named scene's objects; set by the host.</summary>
 		public static Action<string> sceneBuilder;
