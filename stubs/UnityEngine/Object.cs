@@ -144,7 +144,7 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		internal virtual Component Copy()
+		internal Component Copy()
 		{
 			return (Component)MemberwiseClone();
 		}
