@@ -125,6 +125,7 @@ public class GameManager : SingletonMono<GameManager>
         yourMoney = PlayerPrefs.GetInt("money", 10000);
         if (yourMoney <= 0)
             yourMoney = 10000;
+        UIButtonManager.disableButton = false;
         // Sets up faces for the first open, before any shake.
         RandomXiNgau();
         ShowMoney(yourMoney);

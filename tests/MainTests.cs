@@ -176,6 +176,17 @@ public class MainTests : Game
 	}
 
 	[Fact]
+	public void LeavingDuringTheRefillLeavesTheTableOpen()
+	{
+		PlayerPrefs.SetInt("money", 1000);
+		Run("Play", "Xoc", "wait 1.6");
+		int lost = Enumerable.Range(1, 6).First(face => !Rolled().Contains(face));
+		Run(bets[lost - 1], "Mo", "wait 1", "back", "Play", "Bau");
+		Assert.Equal(9000, Manager.yourMoney);
+		Assert.Equal(1000, Manager.dadanh[(int)Loai.Bau]);
+	}
+
+	[Fact]
 	public void ARollShowingBauQueuesTheNextFaceInOrder()
 	{
 		Run("Play");
