@@ -37,7 +37,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		/// <summary>The file the settings live in; a host or test may point it elsewhere.</summary>
-		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-stand-in", "PlayerPrefs.txt");
+		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity-stand-in", "PlayerPrefs.txt");
 
 		public static int GetInt(string key, int defaultValue)
 		{
