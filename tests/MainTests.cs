@@ -14,6 +14,15 @@ public class MainTests : Game
 		return new[] { Manager.kq1, Manager.kq2, Manager.kq3 };
 	}
 
+	/// <summary>Opens Main with 1k, stakes it on a face the roll does not show, and opens.</summary>
+	void LoseTheLastThousand()
+	{
+		PlayerPrefs.SetInt("money", 1000);
+		Run("Play", "Xoc", "wait 1.6");
+		int lost = Enumerable.Range(1, 6).First(face => !Rolled().Contains(face));
+		Run(bets[lost - 1], "Mo", "wait 1");
+	}
+
 	[Fact]
 	public void MainOpensWithTheBalanceDiceMusicAndOneK()
 	{
@@ -152,10 +161,7 @@ public class MainTests : Game
 	[Fact]
 	public void AnEmptyBalanceBlocksPlayAndRefillsAfterACountdown()
 	{
-		PlayerPrefs.SetInt("money", 1000);
-		Run("Play", "Xoc", "wait 1.6");
-		int lost = Enumerable.Range(1, 6).First(face => !Rolled().Contains(face));
-		Run(bets[lost - 1], "Mo", "wait 1");
+		LoseTheLastThousand();
 		Assert.Equal("0k", Text("lbMoney"));
 		Assert.True(Shows("dangthemtien") && Shows("cover"));
 		Run("Money5k", "Bau", "Xoc");
@@ -178,10 +184,8 @@ public class MainTests : Game
 	[Fact]
 	public void LeavingDuringTheRefillLeavesTheTableOpen()
 	{
-		PlayerPrefs.SetInt("money", 1000);
-		Run("Play", "Xoc", "wait 1.6");
-		int lost = Enumerable.Range(1, 6).First(face => !Rolled().Contains(face));
-		Run(bets[lost - 1], "Mo", "wait 1", "back", "Play", "Bau");
+		LoseTheLastThousand();
+		Run("back", "Play", "Bau");
 		Assert.Equal(9000, Manager.yourMoney);
 		Assert.Equal(1000, Manager.dadanh[(int)Loai.Bau]);
 	}
