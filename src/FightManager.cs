@@ -119,6 +119,7 @@ public class FightManager : SingletonMono<FightManager>
 	}
 	void OnDisable(){
 		AdMobPlugin.InterstitialLoaded -= HandleInterstitialLoaded;
+		AdMobPlugin.InterstitialLoaded -= ShowInterstitial;
 	}
 	void HandleInterstitialLoaded (){
 
