@@ -119,6 +119,8 @@ public class FightManager : SingletonMono<FightManager>
 	}
 	void OnDisable(){
 		AdMobPlugin.InterstitialLoaded -= HandleInterstitialLoaded;
+	}
+	void OnDestroy(){
 		AdMobPlugin.InterstitialLoaded -= ShowInterstitial;
 	}
 	void HandleInterstitialLoaded (){

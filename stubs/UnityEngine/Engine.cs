@@ -141,7 +141,11 @@ namespace UnityEngine
 		{
 			obj.destroyed = true;
 			foreach (Component component in obj.components)
+			{
 				component.destroyed = true;
+				if (component is MonoBehaviour behaviour && behaviour.awake)
+					behaviour.Send("OnDestroy");
+			}
 			foreach (Transform child in obj.transform.children)
 				MarkDestroyed(child.gameObject);
 		}

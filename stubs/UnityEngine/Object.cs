@@ -194,13 +194,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Receives Awake, OnEnable, Start, Update and OnDisable, found by name as Unity finds them,
+	/// Receives Awake, OnEnable, Start, Update, OnDisable and OnDestroy, found by name as Unity finds them,
 	/// private ones of base classes included.
 	/// </summary>
 	public class MonoBehaviour : Behaviour
 	{
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
-		bool awake;
+		internal bool awake;
 		internal bool started;
 
 		public void StartCoroutine(IEnumerator routine)
