@@ -543,31 +543,31 @@ public class GameManager : SingletonMono<GameManager>
             {
                 mang_rule_da_co.Add(lan, Loai.Nai);
                 lan++;
-                con_tiep_theo = 5;
+                con_tiep_theo = (int)Loai.Nai;
             }
             else if (lan == 2)
             {
                 mang_rule_da_co.Add(lan, Loai.Cua);
                 lan++;
-                con_tiep_theo = 3;
+                con_tiep_theo = (int)Loai.Cua;
             }
             else if (lan == 3)
             {
                 mang_rule_da_co.Add(lan, Loai.Ga);
                 lan++;
-                con_tiep_theo = 4;
+                con_tiep_theo = (int)Loai.Ga;
             }
             else if (lan == 4)
             {
                 mang_rule_da_co.Add(lan, Loai.Tom);
                 lan++;
-                con_tiep_theo = 6;
+                con_tiep_theo = (int)Loai.Tom;
             }
             else if (lan == 5)
             {
                 mang_rule_da_co.Add(lan, Loai.Ca);
                 lan++;
-                con_tiep_theo = 2;
+                con_tiep_theo = (int)Loai.Ca;
             }
         }
     }
