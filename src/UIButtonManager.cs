@@ -266,8 +266,7 @@ public class UIButtonManager : MonoBehaviour {
 				if (!SingletonMono<GameManager>.instance.dadanh.ContainsKey((int)Loai.Bau)) {
 					SingletonMono<GameManager>.instance.dadanh.Add ((int)Loai.Bau, SingletonMono<GameManager>.instance.menhGiaDangDanh);
 				} else {
-					int x = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] + SingletonMono<GameManager>.instance.menhGiaDangDanh;
-					SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] = x;
+					SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 
 				}
 				// A coin is shown only if tien has a prefab for this bet size; otherwise the bet
@@ -320,8 +319,7 @@ public class UIButtonManager : MonoBehaviour {
 			}
 			else
 			{
-			int x=SingletonMono<GameManager>.instance.dadanh[(int) Loai.Cua]+SingletonMono<GameManager>.instance.menhGiaDangDanh;
-			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Cua]=x;
+			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Cua] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 			
 			}
 			if(SingletonMono<GameManager>.instance.tien.ContainsKey(SingletonMono<GameManager>.instance.menhGiaDangDanh))
@@ -371,8 +369,7 @@ public class UIButtonManager : MonoBehaviour {
 			}
 			else
 			{
-			int x=SingletonMono<GameManager>.instance.dadanh[(int) Loai.Tom]+SingletonMono<GameManager>.instance.menhGiaDangDanh;
-			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Tom]=x;
+			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Tom] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 			
 			}
 			if(SingletonMono<GameManager>.instance.tien.ContainsKey(SingletonMono<GameManager>.instance.menhGiaDangDanh))
@@ -420,8 +417,7 @@ public class UIButtonManager : MonoBehaviour {
 			}
 			else
 			{
-			int x=SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ca]+SingletonMono<GameManager>.instance.menhGiaDangDanh;
-			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ca]=x;
+			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ca] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 			
 			}
 			if(SingletonMono<GameManager>.instance.tien.ContainsKey(SingletonMono<GameManager>.instance.menhGiaDangDanh))
@@ -470,8 +466,7 @@ public class UIButtonManager : MonoBehaviour {
 			}
 			else
 			{
-			int x=SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ga]+SingletonMono<GameManager>.instance.menhGiaDangDanh;
-			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ga]=x;
+			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Ga] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 			
 			}
 			if(SingletonMono<GameManager>.instance.tien.ContainsKey(SingletonMono<GameManager>.instance.menhGiaDangDanh))
@@ -520,8 +515,7 @@ public class UIButtonManager : MonoBehaviour {
 			}
 			else
 			{
-			int x=SingletonMono<GameManager>.instance.dadanh[(int) Loai.Nai]+SingletonMono<GameManager>.instance.menhGiaDangDanh;
-			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Nai]=x;
+			SingletonMono<GameManager>.instance.dadanh[(int) Loai.Nai] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 			
 			}
 			if(SingletonMono<GameManager>.instance.tien.ContainsKey(SingletonMono<GameManager>.instance.menhGiaDangDanh))
