@@ -247,22 +247,17 @@ public class GameManager : SingletonMono<GameManager>
             hasIgnoreRule = true;
         }
 
-        int temp;
-        temp = Random.Range(1, 7);
-
+        kq1 = Random.Range(1, 7);
         // check rule
-        if (hasIgnoreRule) CheckRules(temp);
+        if (hasIgnoreRule) CheckRules(kq1);
 
-        kq1 = temp;
-        temp = Random.Range(1, 7);
-        kq2 = temp;
+        kq2 = Random.Range(1, 7);
         // check rule
-        if (hasIgnoreRule) CheckRules(temp);
+        if (hasIgnoreRule) CheckRules(kq2);
 
-        temp = Random.Range(1, 7);
-        kq3 = temp;
+        kq3 = Random.Range(1, 7);
         // check rule
-        if (hasIgnoreRule) CheckRules(temp);
+        if (hasIgnoreRule) CheckRules(kq3);
 
         if (!hasIgnoreRule)
         {
